@@ -32,7 +32,7 @@ namespace LoadingModule{
             
             
 
-            await using var cmdCheck = dataSource.CreateCommand("select count(*) from information_schema.tables Where table_catalog='DataBaseTest' and table_schema='public' and table_name ='FILMS';");
+            using var cmdCheck = dataSource.CreateCommand("select count(*) from information_schema.tables Where table_catalog='DataBaseTest' and table_schema='public' and table_name ='FILMS';");
             await using var readerCheck = await cmdCheck.ExecuteReaderAsync();
             await readerCheck.ReadAsync();
             // count(*) returns a PostgreSQL bigint, hence GetInt64.
@@ -54,13 +54,13 @@ namespace LoadingModule{
             else Console.WriteLine("Table is already created!");
 
 
-            await using var cmdNp = dataSource.CreateCommand("SELECT count(*) FROM FILMS;");
+            using var cmdNp = dataSource.CreateCommand("SELECT count(*) FROM FILMS;");
             await using var reader = await cmdNp.ExecuteReaderAsync();
             await reader.ReadAsync();
             // The bigint row count is narrowed to int for the percentage calculation.
             CountRows= (int)reader.GetInt64(0);
             
-            await using var cmd = dataSource.CreateCommand("SELECT FILM_ID FROM FILMS;");
+            using var cmd = dataSource.CreateCommand("SELECT FILM_ID FROM FILMS;");
             await using var reader2 = await cmd.ExecuteReaderAsync();
             while (await reader2.ReadAsync())
             {

@@ -491,7 +491,7 @@ namespace BradeTec
                 {
                     // Table names come from information_schema without a schema prefix, so the
                     // split normally returns the whole name.
-                    sql2 += list[0].Text.Split(".")[0] + ";";
+                    sql2 += list[0].Text.Split('.')[0] + ";";
                 }
                 dataReader.Close();
 
