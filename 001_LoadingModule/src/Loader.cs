@@ -32,7 +32,7 @@ namespace LoadingModule{
             
             
 
-            using var cmdCheck = dataSource.CreateCommand("select count(*) from information_schema.tables Where table_catalog='DataBaseTest' and table_schema='public' and table_name ='FILMS';");
+            using var cmdCheck = dataSource.CreateCommand("select count(*) from information_schema.tables Where table_catalog='DataBaseTest' and table_schema='public' and table_name ='films';");
             await using var readerCheck = await cmdCheck.ExecuteReaderAsync();
             await readerCheck.ReadAsync();
             // count(*) returns a PostgreSQL bigint, hence GetInt64.

@@ -427,8 +427,8 @@ public partial class Form1 {
     // 
     // Form1
     // 
-    AutoScaleDimensions = new SizeF(8F, 20F);
-    AutoScaleMode = AutoScaleMode.Font;
+    AutoScaleDimensions = new SizeF(96F, 96F);
+    AutoScaleMode = AutoScaleMode.Dpi;
     ClientSize = new Size(974, 558);
     Controls.Add(button2);
     Controls.Add(groupBox1);
