@@ -404,7 +404,7 @@ public partial class Form1 {
     label7.Name = "label7";
     label7.Size = new Size(48, 20);
     label7.TabIndex = 1;
-    label7.Text = "Index:";
+    label7.Text = "Adresa: ";
     // 
     // label6
     // 
@@ -413,7 +413,7 @@ public partial class Form1 {
     label6.Name = "label6";
     label6.Size = new Size(62, 20);
     label6.TabIndex = 0;
-    label6.Text = "Adresa: ";
+    label6.Text = "Index:";
     // 
     // button2
     // 
