@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BradeTec;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
