@@ -151,8 +151,7 @@ namespace BradeTec.Tests
             {
                 Find<RadioButton>(form, template).Checked = true;
             }
-            Find<Panel>(form, "TabulkyPanel").Controls.OfType<Button>().Single(b => b.Text == "Vybrat").PerformClick();
-            Application.DoEvents();
+            Press(form, "TabulkyPanel", "Vybrat");
         }
 
         /// <summary>The combo box placed under the mapping label with this text.</summary>
@@ -166,12 +165,18 @@ namespace BradeTec.Tests
         public static TextBox BoxBeside(Control group, string label)
         {
             var caption = group.Controls.OfType<Label>().Single(l => l.Text.Trim() == label);
-            return caption.Parent.Controls.OfType<TextBox>().Single(t => Math.Abs(t.Top - caption.Top) < 10);
+            return group.Controls.OfType<TextBox>().Single(t => Math.Abs(t.Top - caption.Top) < 10);
         }
 
         public static void Migrate(Form form)
         {
-            Find<Panel>(form, "SloupcePanel").Controls.OfType<Button>().Single(b => b.Text == "Migrovat").PerformClick();
+            Press(form, "SloupcePanel", "Migrovat");
+        }
+
+        /// <summary>Presses a button that the program added to the panel at run time.</summary>
+        private static void Press(Form form, string panel, string text)
+        {
+            Find<Panel>(form, panel).Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
             Application.DoEvents();
         }
     }
