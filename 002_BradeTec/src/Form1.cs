@@ -391,7 +391,7 @@ namespace BradeTec
                 // same @table0..@tableN names, so both loops must emit identical placeholders.
                 sql += ") and pc.contype = 'p' ) p ";
             }
-            sql += "join (select conname , confrelid, relname , column_name from pg_catalog.pg_constraint pc join pg_catalog.pg_class pc2 on pc.conrelid = pc2.\"oid\" join pg_catalog.pg_namespace pn on pn.\"oid\" = connamespace join information_schema.constraint_column_usage ccu on ccu.constraint_name = pc.conname ";
+            sql += "join (select conname , confrelid, relname , column_name from pg_catalog.pg_constraint pc join pg_catalog.pg_class pc2 on pc.conrelid = pc2.\"oid\" join pg_catalog.pg_namespace pn on pn.\"oid\" = connamespace join information_schema.key_column_usage ccu on ccu.constraint_name = pc.conname ";
             if (list.Count > 0)
             {
                 sql += "where (";
@@ -471,19 +471,37 @@ namespace BradeTec
                 // = referencing table.
                 if (list.Count > 1)
                 {
+                    List<string[]> keys = new List<string[]>();
                     while (dataReader.Read())
                     {
+                        keys.Add(new string[] { dataReader.GetString(0), dataReader.GetString(1), dataReader.GetString(2), dataReader.GetString(3) });
+                    }
+                    List<string> joined = new List<string>();
+                    string[] key;
+                    // The rows come in no set order, so each step takes a row that links a table
+                    // already in the view to one that is not, and joins that one. A table's key to
+                    // itself joins nothing.
+                    while ((key = keys.Find(k => k[0] != k[3] && (joined.Count == 0 || joined.Contains(k[0]) != joined.Contains(k[3])))) != null)
+                    {
+                        keys.Remove(key);
                         // Only the first row adds its referencing table as the starting table.
-                        // Later rows are appended as joins against tables already present in the
-                        // view.
                         if(j++ == 0)
                         {
-                            sql2 += dataReader.GetString(3) + " ";
+                            sql2 += key[3] + " ";
+                            joined.Add(key[3]);
                         }
+                        string table = joined.Contains(key[0]) ? key[3] : key[0];
+                        joined.Add(table);
                         // For example, the row ("stations", "id", "station_id", "measurements")
                         // yields "from measurements join stations on stations.id =
                         // measurements.station_id".
-                        sql2 += "join " + dataReader.GetString(0) + " on " + dataReader.GetString(0) + "."+dataReader.GetString(1) + " = " + dataReader.GetString(3) + "." + dataReader.GetString(2) + " ";
+                        sql2 += "join " + table + " on " + key[0] + "."+key[1] + " = " + key[3] + "." + key[2] + " ";
+                    }
+                    // A selected table that no key links to the others cannot be joined.
+                    if (joined.Count < list.Count)
+                    {
+                        MessageBox.Show("Vybrané tabulky nejsou propojeny cizími klíči.");
+                        return;
                     }
                     sql2 += ";";
                 }
@@ -499,7 +517,8 @@ namespace BradeTec
                 {
                     object scalar = cmd2.ExecuteScalar();
                     // An empty text box falls back to the defaults elasticsearch, 9200 and
-                    // migrated. These values are used only in the written pipeline output.
+                    // migrated. These values are used in the written pipeline output; the index
+                    // name also names the index created for template 5.
                     string elasHost = elasHostTextBox.Text == "" ? "elasticsearch" : elasHostTextBox.Text;
                     string elasPort = elasPortTextBox.Text == "" ? "9200" : elasPortTextBox.Text;
                     string elasIndex = elasIndexTextBox.Text == "" ? "migrated" : elasIndexTextBox.Text;
@@ -556,8 +575,8 @@ namespace BradeTec
                     // a plain object.
                     if (sablona5Radio.Checked)
                     {
-                        var createIndexResponse = elastic.Indices.Create("migrated",
-                           descriptor => descriptor.Index("migrated").Map(s => s.Properties(a => a.GeoPoint(i => i.Name((PropertyName)"location")))));
+                        var createIndexResponse = elastic.Indices.Create(elasIndex,
+                           descriptor => descriptor.Index(elasIndex).Map(s => s.Properties(a => a.GeoPoint(i => i.Name((PropertyName)"location")))));
                     }
                     // The dialog is modal and receives the open connection.
                     LoadingForm loadingForm = new LoadingForm(con);

@@ -58,8 +58,8 @@ namespace BradeTec.Tests
                 Exec("postgres", $"create database \"{Loader}\"");
             }
             Exec(Loader, "drop table if exists films");
-            Exec(Name, "create table stations(station_id integer primary key, name varchar(50), longitude real, latitude real)");
-            Exec(Name, "create table measurements(measurement_id bigint primary key, station_id integer references stations(station_id), value real, measured date, note text)");
+            Exec(Name, "create table stations(id integer primary key, name varchar(50), longitude real, latitude real)");
+            Exec(Name, "create table measurements(measurement_id bigint primary key, station_id integer references stations(id), value real, measured date, note text)");
             Exec(Name, "insert into stations values ($1, $2, $3, $4), ($5, $6, $7, $8)", 1, "Praha", 14.42f, 50.08f, 2, "Brno", 16.61f, 49.19f);
             Exec(Name, "insert into measurements values ($1, $2, $3, $4, $5), ($6, $7, $8, $9, $10)",
                 10L, 2, 4.5f, new DateTime(2024, 1, 2), "b", 11L, 1, 3.5f, new DateTime(2024, 1, 1), "a");

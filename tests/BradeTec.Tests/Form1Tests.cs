@@ -124,7 +124,7 @@ namespace BradeTec.Tests
             Assert.Equal(new[] { "measurements.measured" }, Items(form, "Datum měření: "));
 
             Ui.Choose(form, "sablona4Radio", "stations", "measurements");
-            var integers = new[] { "measurements.measurement_id", "measurements.station_id", "stations.station_id" };
+            var integers = new[] { "measurements.measurement_id", "measurements.station_id", "stations.id" };
             Assert.Equal(integers, Items(form, "První hodnota: "));
             Assert.Equal(integers, Items(form, "Třetí hodnota: "));
         }
@@ -182,12 +182,26 @@ namespace BradeTec.Tests
             Assert.Contains("\"latitude\" => \"[location][lat]\"", conf);
             Assert.Contains("hosts => \"localhost:9201\"", conf);
             Assert.Contains("index => \"mereni\"", conf);
-            string index = new WebClient().DownloadString("http://localhost:9200/migrated");
+            string index = new WebClient().DownloadString("http://localhost:9200/mereni");
             Assert.Contains("\"location\":{\"type\":\"geo_point\"}", index);
         }
 
         [Fact]
-        public void Migrate_WithFieldUnmapped_ShowsMessageAndCreatesNothing()
+        public void Migrate_ThreeTablesInAChain_JoinsEachTableOnce()
+        {
+            Db.Exec(Db.Name, "create table sensors(id integer primary key, station_id integer references stations(id), name varchar(50))");
+            Db.Exec(Db.Name, "insert into sensors values ($1, $2, $3), ($4, $5, $6)", 1, 1, "čidlo A", 2, 2, "čidlo B");
+            using var form = Ui.Connect(dialogs, folder);
+            Ui.Choose(form, "sablona2Radio", "measurements", "stations", "sensors");
+            Ui.Combo(form, "Výčtový typ: ").SelectedItem = "sensors.name";
+
+            Ui.Migrate(form);
+
+            Assert.Equal(new[] { "čidlo A", "čidlo B" }, Db.Rows(Db.Name, "select vyctova_hodnota from viewformigration order by 1").Select(r => r[0]));
+        }
+
+        [Fact]
+        public void Migrate_WithFieldUnmappedOrTablesUnlinked_ShowsMessageAndCreatesNothing()
         {
             using var form = Ui.Connect(dialogs, folder);
             Ui.Choose(form, "sablona5Radio", "stations", "measurements");
@@ -197,6 +211,12 @@ namespace BradeTec.Tests
             Ui.Migrate(form);
 
             Assert.Contains("Je nutné zvolit všechny prostředky.", dialogs.Messages.Last());
+            Ui.Combo(form, "Datum měření: ").SelectedItem = "measurements.measured";
+            Db.Exec(Db.Name, "alter table measurements drop constraint measurements_station_id_fkey");
+
+            Ui.Migrate(form);
+
+            Assert.Contains("Vybrané tabulky nejsou propojeny cizími klíči.", dialogs.Messages.Last());
             Assert.Empty(Db.Rows(Db.Name, "select 1 from information_schema.views where table_name = $1", "viewformigration"));
             Assert.False(File.Exists(Path.Combine(folder, "migrate.conf")));
         }
