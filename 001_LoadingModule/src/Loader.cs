@@ -12,10 +12,10 @@ namespace LoadingModule{
         
         public double Percentage { get; set; }
         /// <summary>
-        /// The method is async void, so callers cannot await it and must poll Completed and
-        /// Percentage to follow progress.
+        /// Callers poll Completed and Percentage to follow progress; a database error faults the
+        /// returned task, and Completed stays false.
         /// </summary>
-        public async void getInfo()
+        public async System.Threading.Tasks.Task getInfo()
         {
             string host = "127.0.0.1";
             string port = "5432";

@@ -9,6 +9,7 @@ namespace BradeTec
     public partial class LoadingForm : Form
     {
         private readonly Loader loader = new Loader();
+        private Task loading;
         /// <summary>Dialog s průběhem migrace; Loader si otevírá vlastní spojení.</summary>
         public LoadingForm(NpgsqlConnection con)
         {
@@ -19,7 +20,7 @@ namespace BradeTec
         {
             // getInfo blocks its thread a second per row, so it runs off the UI thread and the
             // timer polls its progress.
-            Task.Run(() => loader.getInfo());
+            loading = Task.Run(() => loader.getInfo());
             timer1.Start();
         }
 
@@ -28,9 +29,10 @@ namespace BradeTec
             // Completed is read before Percentage, so the last percentage is shown before closing.
             bool completed = loader.Completed;
             progressBar1.Value = (int)loader.Percentage;
-            if (completed)
+            if (completed || loading.IsFaulted)
             {
                 timer1.Stop();
+                if (loading.IsFaulted) MessageBox.Show(loading.Exception.InnerException.ToString());
                 Close();
             }
         }

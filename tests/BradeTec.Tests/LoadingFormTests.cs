@@ -44,5 +44,17 @@ namespace BradeTec.Tests
 
             Assert.Single(Db.Rows(Db.Loader, "select 1 from information_schema.tables where table_name = $1", "films"));
         }
+
+        [Fact]
+        public void LoadingForm_WhenLoaderFails_ShowsTheErrorAndClosesItself()
+        {
+            Db.Exec("postgres", $"drop database \"{Db.Loader}\" with (force)");
+
+            using var form = new LoadingForm(null);
+            form.ShowDialog();
+
+            Assert.False(dialogs.LoadingTimedOut);
+            Assert.Contains(Db.Loader, Assert.Single(dialogs.Messages));
+        }
     }
 }
