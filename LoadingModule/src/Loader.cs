@@ -36,18 +36,18 @@ namespace LoadingModule{
             await using var readerCheck = await cmdCheck.ExecuteReaderAsync();
             await readerCheck.ReadAsync();
             // count(*) returns a PostgreSQL bigint, hence GetInt64.
-            var currentCommand=readerCheck.GetInt64(0);
-            if(currentCommand==0){
+            var tableCount=readerCheck.GetInt64(0);
+            if(tableCount==0){
                 Console.WriteLine("There is not Table, generating started");
 
-                await using var CreationModules = dataSource.CreateBatch();
+                await using var creationBatch = dataSource.CreateBatch();
                 var createTable = new NpgsqlBatchCommand("create table FILMS(" +
                                 "FILM_ID BIGINT,NAME VARCHAR(100)," +
                                 "DESCRIPTION VARCHAR(50),CREATION INT,LENGTH BIGINT,LANGUAGE VARCHAR(50), COST REAL);");
 
                 
-                CreationModules.BatchCommands.Add(createTable);
-                await CreationModules.ExecuteNonQueryAsync();
+                creationBatch.BatchCommands.Add(createTable);
+                await creationBatch.ExecuteNonQueryAsync();
 
                 Console.WriteLine("Generating Tables is complited!");
             }
