@@ -119,7 +119,6 @@ namespace BradeTec
                 cmbDbl1 = new ComboBox();
                 cmbDbl2= new ComboBox();
                 cmbDbl3 = new ComboBox();
-                Point currentPostion = SloupceGroupBox.Location;
                 // Layout rule: a label sits at y and its combo box at y + 30, and the next pair
                 // starts 80 lower. The first pair starts at 0, so the step after it is only 50.
                 int distanceBetweenItems = 30;
@@ -212,9 +211,7 @@ namespace BradeTec
                     migrateLabelDbl3.Text = "Hodnota měření: ";
                     migrateLabelDbl3.Location = new Point(10, 0);
                     migrateLabelDbl3.AutoSize = true;
-                    // The fixed 30 equals the starting value of distanceBetweenItems, matching the
-                    // other templates' first combo box.
-                    cmbDbl3.Location = new Point(10, 30);
+                    cmbDbl3.Location = new Point(10, distanceBetweenItems);
                     SloupcePanel.Controls.Add(migrateLabelDbl3);
                     SloupcePanel.Controls.Add(cmbDbl3);
                     distanceBetweenItems += 50;
@@ -308,37 +305,37 @@ namespace BradeTec
                         // combo box.
                         if (sablona1Radio.Checked)
                         {
-                            if((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt1.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl1.Items.Add((string)dataReader.GetValue(1)); }
+                            if((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt1.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl1.Items.Add(dataReader.GetValue(1)); }
                         }
                         else if (sablona2Radio.Checked)
                         {
-                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add((string)dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add(dataReader.GetValue(1)); }
                         }
                         else if (sablona3Radio.Checked)
                         {
-                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl1.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "date") { cmbDate1.Items.Add((string)dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl1.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "date") { cmbDate1.Items.Add(dataReader.GetValue(1)); }
                         }
                         else if (sablona4Radio.Checked)
                         {
-                            if ((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt1.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add((string)dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt1.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add(dataReader.GetValue(1)); }
                             // In template 4 all three numeric fields are offered the same integer
                             // and bigint columns, so the same column may be picked more than once.
-                            if ((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt2.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt3.Items.Add((string)dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt2.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "integer" || (string)dataReader.GetValue(0) == "bigint") { cmbInt3.Items.Add(dataReader.GetValue(1)); }
                         }
                         else if (sablona5Radio.Checked)
                         {
-                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl3.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add((string)dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl3.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "character varying") { cmbStr1.Items.Add(dataReader.GetValue(1)); }
                             // In template 5 every real column is offered for the measured value,
                             // longitude and latitude alike.
-                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl1.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl2.Items.Add((string)dataReader.GetValue(1)); }
-                            if ((string)dataReader.GetValue(0) == "date") { cmbDate1.Items.Add((string)dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl1.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "real") { cmbDbl2.Items.Add(dataReader.GetValue(1)); }
+                            if ((string)dataReader.GetValue(0) == "date") { cmbDate1.Items.Add(dataReader.GetValue(1)); }
                         }
 
 
@@ -428,36 +425,36 @@ namespace BradeTec
                         // The aliases become the field names in the index. Template 5 depends on
                         // the names longitude and latitude, because the pipeline filter looks for
                         // them.
-                        sql2 += (String)cmbInt1.SelectedItem + " as mnozstvi,"
-                            + (String)cmbStr1.SelectedItem + " as vyctova_hodnota,"
-                            + (String)cmbDbl1.SelectedItem + " as prumerny_stav";
+                        sql2 += cmbInt1.SelectedItem + " as mnozstvi,"
+                            + cmbStr1.SelectedItem + " as vyctova_hodnota,"
+                            + cmbDbl1.SelectedItem + " as prumerny_stav";
                     }
                     else if (sablona2Radio.Checked)
                     {
                         if (cmbStr1.SelectedItem == null) throw new Exception("Je nutné zvolit všechny prostředky.");
-                        sql2 += (String)cmbStr1.SelectedItem + " as vyctova_hodnota";
+                        sql2 += cmbStr1.SelectedItem + " as vyctova_hodnota";
                     }
                     else if (sablona3Radio.Checked)
                     {
                         if (cmbDbl1.SelectedItem == null || cmbDate1.SelectedItem == null) throw new Exception("Je nutné zvolit všechny prostředky.");
-                        sql2 += (String)cmbDbl1.SelectedItem + " as hodnota,"
-                            + (String)cmbDate1.SelectedItem + " as datum";
+                        sql2 += cmbDbl1.SelectedItem + " as hodnota,"
+                            + cmbDate1.SelectedItem + " as datum";
                     }
                     else if (sablona4Radio.Checked)
                     {
                         if (cmbInt1.SelectedItem == null || cmbStr1.SelectedItem == null || cmbInt2.SelectedItem == null || cmbInt3.SelectedItem == null) throw new Exception("Je nutné zvolit všechny prostředky.");
-                        sql2 += (String)cmbInt1.SelectedItem + " as prvni_hodnota,"
-                            + (String)cmbStr1.SelectedItem + " as vyctova_hodnota, "
-                            + (String)cmbInt2.SelectedItem + " as druha_hodnota, "
-                            + (String)cmbInt3.SelectedItem + " as treti_hodnota";
+                        sql2 += cmbInt1.SelectedItem + " as prvni_hodnota,"
+                            + cmbStr1.SelectedItem + " as vyctova_hodnota, "
+                            + cmbInt2.SelectedItem + " as druha_hodnota, "
+                            + cmbInt3.SelectedItem + " as treti_hodnota";
                     }else if (sablona5Radio.Checked)
                     {
                         if (cmbDbl3.SelectedItem == null || cmbStr1.SelectedItem == null || cmbDbl1.SelectedItem == null || cmbDbl2.SelectedItem == null || cmbDate1.SelectedItem == null) throw new Exception("Je nutné zvolit všechny prostředky.");
-                        sql2 += (String)cmbDbl3.SelectedItem + " as hodnota,"
-                            + (String)cmbStr1.SelectedItem + " as nazev_mista,"
-                            + (String)cmbDbl1.SelectedItem + " as longitude,"
-                            + (String)cmbDbl2.SelectedItem + " as latitude,"
-                            + (String)cmbDate1.SelectedItem + " as datum ";
+                        sql2 += cmbDbl3.SelectedItem + " as hodnota,"
+                            + cmbStr1.SelectedItem + " as nazev_mista,"
+                            + cmbDbl1.SelectedItem + " as longitude,"
+                            + cmbDbl2.SelectedItem + " as latitude,"
+                            + cmbDate1.SelectedItem + " as datum ";
                     }
                 }catch(Exception ex)
                 {
@@ -515,7 +512,7 @@ namespace BradeTec
 
                 using (NpgsqlCommand cmd2 = new NpgsqlCommand(sql2, con))
                 {
-                    object scalar = cmd2.ExecuteScalar();
+                    cmd2.ExecuteScalar();
                     // An empty text box falls back to the defaults elasticsearch, 9200 and
                     // migrated. These values are used in the written pipeline output; the index
                     // name also names the index created for template 5.
@@ -575,8 +572,8 @@ namespace BradeTec
                     // a plain object.
                     if (sablona5Radio.Checked)
                     {
-                        var createIndexResponse = elastic.Indices.Create(elasIndex,
-                           descriptor => descriptor.Index(elasIndex).Map(s => s.Properties(a => a.GeoPoint(i => i.Name((PropertyName)"location")))));
+                        elastic.Indices.Create(elasIndex,
+                           descriptor => descriptor.Index(elasIndex).Map(s => s.Properties(a => a.GeoPoint(i => i.Name("location")))));
                     }
                     // The dialog is modal and receives the open connection.
                     LoadingForm loadingForm = new LoadingForm(con);
@@ -593,7 +590,7 @@ namespace BradeTec
             var settingsElastic = new ConnectionSettings(new Uri("http://localhost:9200"));
             var elastic = new ElasticClient(settingsElastic);
 
-            var delResponse = elastic.Indices.Delete(new DeleteIndexRequest((Indices)"migrated"));
+            elastic.Indices.Delete(new DeleteIndexRequest("migrated"));
 
         }
 
@@ -657,7 +654,6 @@ namespace BradeTec
                 using (NpgsqlCommand cmd = new NpgsqlCommand(sql, con))
                 using (NpgsqlDataReader dataReader = cmd.ExecuteReader(CommandBehavior.Default))
                 {
-                    Point currentPostion = TabulkyPanel.Location;
                     int distanceBetweenItems = 0;
 
                     while (dataReader.Read())
@@ -669,7 +665,6 @@ namespace BradeTec
                         // Checkboxes are stacked 30 pixels apart, starting 30 from the top; the
                         // Vybrat button takes the next slot.
                         chb.Location = new Point(15, 30 + distanceBetweenItems);
-                        chb.AutoSize = true;
                         // Controls are added through Invoke, so the add always runs on the thread
                         // that owns the panel.
                         Invoke(new Action(() => { TabulkyPanel.Controls.Add(chb); }));
@@ -702,7 +697,7 @@ namespace BradeTec
             // loader's select.
             using (NpgsqlCommand cmd = new NpgsqlCommand("drop view if exists ViewForMigration;", con))
             {
-                object result = cmd.ExecuteScalar();
+                cmd.ExecuteScalar();
             }
         }
 
