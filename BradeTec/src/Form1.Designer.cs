@@ -174,7 +174,7 @@ public partial class Form1 {
     PripojitButton.TabIndex = 0;
     PripojitButton.Text = "Pripojit";
     PripojitButton.UseVisualStyleBackColor = true;
-    PripojitButton.Click += button1_Click;
+    PripojitButton.Click += PripojitButton_Click;
     PripojitButton.Enabled = false;
     // 
     // TabulkyGroupBox
@@ -205,7 +205,7 @@ public partial class Form1 {
     button1.TabIndex = 2;
     button1.Text = "Load";
     button1.UseVisualStyleBackColor = true;
-    button1.Click += button1_Click_1;
+    button1.Click += button1_Click;
     // 
     // SloupceGroupBox
     // 

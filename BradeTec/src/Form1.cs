@@ -33,7 +33,7 @@ namespace BradeTec
             MessageBox.Show("Vítejte v aplikaci pro migraci dat. \nPro použití vyberte složku pro konfiguraci dat a při potížích se obraťte na dokumentaci.");
             
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void PripojitButton_Click(object sender, EventArgs e)
         {
             // The same button both connects and disconnects, depending on the connected flag.
             if (!connected)
@@ -705,7 +705,7 @@ namespace BradeTec
         /// Fills the connection fields with sample values for a local database; nothing is
         /// connected until the connect button is pressed.
         /// </summary>
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             Database.Text = "Climate Change";
             Port.Text = "5432";
